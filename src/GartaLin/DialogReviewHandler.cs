@@ -1,0 +1,55 @@
+using UnityEngine;
+
+namespace GartaLin
+{
+    /// <summary>
+    /// Not a DialogHandler, so it is never counted in dlgShowingCount. IsDialogPopedUp stays false
+    /// while only this dialog is open.
+    /// </summary>
+    public class DialogReviewHandler : MonoBehaviour
+    {
+        private GameObject yesButtonObj;
+
+        private void Awake()
+        {
+            EventDelegate e1;
+            Transform buttonObj = transform.FindChild("Button - No");
+            if (buttonObj != null)
+            {
+                e1 = new EventDelegate(this, "NoButtonClick");
+            }
+
+            yesButtonObj = transform.FindChild("Button - Yes").gameObject;
+            EventDelegate e2 = new EventDelegate(this, "YesButtonClick");
+            EventDelegate.Add(yesButtonObj.GetComponent<UIButton>().onClick, e2);
+        }
+
+        private void OnEnable()
+        {
+            // OnDisable does not turn gesture input back on after this dialog closes.
+            IT_GestureEx.DisableUserInteraction = true;
+            // Turns on the top UI camera, which the dialog needs in order to be drawn.
+            GlobalObjectUtilities.UITopCamera.enabled = true;
+        }
+
+        private void OnDisable()
+        {
+        }
+
+        private void Start()
+        {
+        }
+
+        private void Update()
+        {
+        }
+
+        /// <summary>
+        /// Only hides the dialog.
+        /// </summary>
+        public void YesButtonClick()
+        {
+            gameObject.SetActive(false);
+        }
+    } // end of class DialogReviewHandler
+}
