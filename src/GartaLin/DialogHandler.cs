@@ -48,8 +48,8 @@ namespace GartaLin
         protected virtual void OnDisable()
         {
             --dlgShowingCount;
-            // Cleared on any disable, even while dlgShowingCount is still above zero.
-            IT_GestureEx.DisableUserInteraction = false;
+            // Stays set while another dialog still shows.
+            IT_GestureEx.DisableUserInteraction = IsDialogPopedUp();
         }
 
         protected virtual void Start()

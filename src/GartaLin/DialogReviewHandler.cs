@@ -17,6 +17,7 @@ namespace GartaLin
             if (buttonObj != null)
             {
                 e1 = new EventDelegate(this, "NoButtonClick");
+                EventDelegate.Add(buttonObj.GetComponent<UIButton>().onClick, e1);
             }
 
             yesButtonObj = transform.FindChild("Button - Yes").gameObject;
@@ -26,7 +27,6 @@ namespace GartaLin
 
         private void OnEnable()
         {
-            // OnDisable does not turn gesture input back on after this dialog closes.
             IT_GestureEx.DisableUserInteraction = true;
             // Turns on the top UI camera, which the dialog needs in order to be drawn.
             GlobalObjectUtilities.UITopCamera.enabled = true;
@@ -34,6 +34,7 @@ namespace GartaLin
 
         private void OnDisable()
         {
+            IT_GestureEx.DisableUserInteraction = DialogHandler.IsDialogPopedUp();
         }
 
         private void Start()
@@ -48,6 +49,11 @@ namespace GartaLin
         /// Only hides the dialog.
         /// </summary>
         public void YesButtonClick()
+        {
+            gameObject.SetActive(false);
+        }
+
+        public void NoButtonClick()
         {
             gameObject.SetActive(false);
         }
