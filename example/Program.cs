@@ -117,10 +117,11 @@ public static class Program
     private static void Show(string name, string text)
     {
         GameObject dialog = Dialog(name);
+        DialogHandler handler = dialog.GetComponent<DialogHandler>();
         string[] parts = text.Split('|', 2);
-        if (parts.Length == 2 && dialog.GetComponent<DialogHandler>() != null)
+        if (parts.Length == 2 && handler != null)
         {
-            dialog.GetComponent<DialogHandler>().SetText(parts[0], parts[1]);
+            handler.SetText(parts[0], parts[1]);
         }
         else if (name == "error")
         {
