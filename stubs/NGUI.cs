@@ -1,7 +1,6 @@
 // Working replacement for the few NGUI members the dialogs use (UILabel, UIButton, EventDelegate),
 // written from its callers; it draws nothing.
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 
 public class UILabel : MonoBehaviour
@@ -42,12 +41,9 @@ public class EventDelegate
 
     public void Execute()
     {
-        MethodInfo method = target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, System.Type.EmptyTypes, null);
-        if (method == null)
+        if (!target.SendMessage(methodName))
         {
             Debug.LogError("EventDelegate: " + target.GetType() + " has no method " + methodName);
-            return;
         }
-        method.Invoke(target, BindingFlags.DoNotWrapExceptions, null, null, null);
     }
 }

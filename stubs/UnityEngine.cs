@@ -70,8 +70,8 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Calls the method of that name, private and protected ones too, if there is one.</summary>
-        private void SendMessage(string methodName)
+        /// <summary>Calls the method of that name, private and protected ones too; false when there is none.</summary>
+        internal bool SendMessage(string methodName)
         {
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
             for (Type type = GetType(); type != typeof(Component); type = type.BaseType)
@@ -80,9 +80,10 @@ namespace UnityEngine
                 if (method != null)
                 {
                     method.Invoke(this, BindingFlags.DoNotWrapExceptions, null, null, null);
-                    return;
+                    return true;
                 }
             }
+            return false;
         }
     }
 
