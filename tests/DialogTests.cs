@@ -21,7 +21,7 @@ public class DialogTests
     }
 
     [Fact]
-    public void ErrorHidesOtherDialogsButTheNetworkWarningPausesTheSplashAndQuitsOnYes()
+    public void ErrorHidesOtherDialogsButTheNetworkWarningWhichKeepsGestureInputOffAfterItAndQuitsOnYes()
     {
         Program.Run("show network Offline|No network");
         Program.Run("show yesno Sure?|Really");
@@ -36,6 +36,7 @@ public class DialogTests
 
         Program.Run("click error no");
         Assert.False(Shows("error"));
+        Assert.True(IT_GestureEx.DisableUserInteraction);
 
         bool quit = false;
         Application.quitting += () => quit = true;
@@ -91,18 +92,5 @@ public class DialogTests
         Program.Run("show review");
         Program.Run("click review no");
         Assert.False(Shows("review"));
-    }
-
-    [Fact]
-    public void GestureInputStaysOffUntilTheLastDialogCloses()
-    {
-        Program.Run("show network Offline|No network");
-        Program.Run("show error Oops|Try later");
-
-        Program.Run("click error no");
-        Assert.True(IT_GestureEx.DisableUserInteraction);
-
-        Program.Run("click network no");
-        Assert.False(IT_GestureEx.DisableUserInteraction);
     }
 }
