@@ -88,6 +88,7 @@ public class DialogTests
         Program.Run("click review yes");
         Assert.False(Shows("review"));
         Assert.False(IT_GestureEx.DisableUserInteraction);
+        Assert.False(GlobalObjectUtilities.UITopCamera.enabled);
 
         Program.Run("show review");
         Program.Run("click review no");

@@ -9,6 +9,7 @@ namespace GartaLin
     public class DialogReviewHandler : MonoBehaviour
     {
         private GameObject yesButtonObj;
+        private bool topCameraWasEnabled;
 
         private void Awake()
         {
@@ -28,13 +29,15 @@ namespace GartaLin
         private void OnEnable()
         {
             IT_GestureEx.DisableUserInteraction = true;
-            // Turns on the top UI camera, which the dialog needs in order to be drawn.
+            // Turns on the top UI camera, which the dialog needs in order to be drawn, until it closes.
+            topCameraWasEnabled = GlobalObjectUtilities.UITopCamera.enabled;
             GlobalObjectUtilities.UITopCamera.enabled = true;
         }
 
         private void OnDisable()
         {
             IT_GestureEx.DisableUserInteraction = DialogHandler.IsDialogPopedUp();
+            GlobalObjectUtilities.UITopCamera.enabled = topCameraWasEnabled;
         }
 
         private void Start()
