@@ -13,11 +13,10 @@ namespace GartaLin
 
         private void Awake()
         {
-            EventDelegate e1;
             Transform buttonObj = transform.FindChild("Button - No");
             if (buttonObj != null)
             {
-                e1 = new EventDelegate(this, "NoButtonClick");
+                EventDelegate e1 = new EventDelegate(this, "NoButtonClick");
                 EventDelegate.Add(buttonObj.GetComponent<UIButton>().onClick, e1);
             }
 
