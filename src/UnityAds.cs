@@ -30,10 +30,7 @@ public class UnityAds : MonoBehaviour
 		set{rewardedAdsEnabled = value;}
 	}
 
-	/// <summary>
-	/// A double initialized from a float literal, so it holds exactly 5.
-	/// </summary>
-	private static double adsInterval = 5.0f;
+	private static double adsInterval = 5.0;
 	public static double AdsInterval
 	{
 		get{return adsInterval;}
